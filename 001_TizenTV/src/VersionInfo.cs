@@ -136,9 +136,10 @@ namespace Tizen.TV
         internal static bool IsCompatible(VersionInfo sourceVersion, VersionInfo targetVersion)
         {
             // The result is true when target Major >= source Major and target Minor >= source
-            // Minor, provided that target Micro >= source Micro or target Minor is strictly
-            // greater. Source 3.0.2 against target 3.1.0 gives true. Source 3.0.2 against target
-            // 3.0.1 gives false. All comparisons are between uints, so equal versions give true.
+            // Minor, provided that target Micro >= source Micro, or target Minor is strictly
+            // greater, or target Major is strictly greater. Source 3.0.2 against target 3.1.0 or
+            // 4.0.1 gives true. Source 3.0.2 against target 3.0.1 gives false. All comparisons are
+            // between uints, so equal versions give true.
             bool flag = false;
             //The targetVersion should not be lower than sourceVersion
 
@@ -149,7 +150,7 @@ namespace Tizen.TV
                 if (targetVersion.Minor >= sourceVersion.Minor)
                 {
                     // Reached only when Major and Minor both pass. A lower Micro is accepted only
-                    // through the strictly higher Minor branch below.
+                    // through the strictly higher Minor or Major branches below.
                     if (targetVersion.Micro >= sourceVersion.Micro)
                     {
                         Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
@@ -164,7 +165,7 @@ namespace Tizen.TV
                             Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
                             flag = true;
                         }
-                        else if ((targetVersion.Minor == sourceVersion.Minor) && (sourceVersion.Major > sourceVersion.Major))
+                        else if ((targetVersion.Minor == sourceVersion.Minor) && (targetVersion.Major > sourceVersion.Major))
                         {
                             Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
                             flag = true;

@@ -1,7 +1,7 @@
 using System;
 
 using Tizen.TV.Security;
-using static Interop.Wind;
+using static Tizen.TV.Application.Window.Interop.Wind;
 
 namespace Tizen.TV.Application.Window
 {
@@ -674,8 +674,8 @@ namespace Tizen.TV.Application.Window
         private int ret;
 
         private IntPtr tzWind = IntPtr.Zero;
-        private Interop.Wind.CbSignalDone cbSignalDone = null;
-        private Interop.Wind.CbVisibilityChange cbVisibilityChange = null;
+        private CbSignalDone cbSignalDone = null;
+        private CbVisibilityChange cbVisibilityChange = null;
 
         private Interop.Wind.NativeCbSignalDone nativeCbSignalDone = null;
         private Interop.Wind.NativeCbVisibilityChange nativeCbVisibilityChange = null;

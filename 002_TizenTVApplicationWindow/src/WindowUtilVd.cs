@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Tizen.TV.Security;
-using static Interop.WindowUtilVd;
+using static Tizen.TV.Application.Window.Interop.WindowUtilVd;
 
 namespace Tizen.TV.Application.Window
 {
