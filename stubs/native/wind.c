@@ -150,7 +150,7 @@ int wind_layer_set(wind *w, int layer)
 
 int wind_edje_file_set(wind *w, const char *path, const char *group)
 {
-    if (!w || w->type != 0 || !path)
+    if (!w || !path)
         return -1;
     set_text(&w->edje_file, path);
     set_text(&w->edje_group, group);
@@ -210,7 +210,7 @@ int wind_edje_signal_emit(wind *w, const char *signal, const char *source)
 
 int wind_img_file_set(wind *w, const char *path)
 {
-    if (!w || w->type != 1 || !path)
+    if (!w || !path)
         return -1;
     set_text(&w->img_file, path);
     return 0;
