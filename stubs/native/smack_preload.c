@@ -47,23 +47,18 @@ static mode_t mode_of(int flags, va_list ap)
         return real(dirfd, path, flags, mode);                                 \
     }
 
-#define OPEN(name)                                                             \
+/* open and open64 go through the interposed openat, relative to the working directory. */
+#define OPEN(name, at_name)                                                    \
     int name(const char *path, int flags, ...)                                 \
     {                                                                          \
-        static int (*real)(const char *, int, ...);                            \
         va_list ap;                                                            \
         va_start(ap, flags);                                                   \
         mode_t mode = mode_of(flags, ap);                                      \
         va_end(ap);                                                            \
-        int fd = label_fd(path);                                               \
-        if (fd >= 0)                                                           \
-            return fd;                                                         \
-        if (real == NULL)                                                      \
-            real = dlsym(RTLD_NEXT, #name);                                    \
-        return real(path, flags, mode);                                        \
+        return at_name(AT_FDCWD, path, flags, mode);                           \
     }
 
-OPEN(open)
-OPEN(open64)
 OPEN_AT(openat)
 OPEN_AT(openat64)
+OPEN(open, openat)
+OPEN(open64, openat64)
