@@ -114,60 +114,48 @@ static int own_status(int own, int device, int not_allowed)
     return not_allowed ? 0 : (own >= 0 ? own : device);
 }
 
+/* Sets a 0 or 1 flag: 1 on success, 0 for any other value. */
+static int set_flag(int *field, int value)
+{
+    if (value != 0 && value != 1)
+        return 0;
+    *field = value;
+    return 1;
+}
+
+/* The status a process sees: its own setting, or the device's for another process; -1 for no pid. */
+static int status_of(int pid, int own, int device, int not_allowed)
+{
+    if (pid <= 0)
+        return -1;
+    return pid == getpid() ? own_status(own, device, not_allowed) : device;
+}
+
 int Mouse_Pointer_Alter(int enable, void *win)
 {
-    if (enable != 0 && enable != 1)
+    if (!set_flag(&mouse_status, enable))
         return 0;
-    mouse_status = enable;
     if (pointer_state)
         pointer_state(enable);
     return 1;
 }
 
-int Mouse_Pointer_Not_Allow(int enable, void *win)
-{
-    if (enable != 0 && enable != 1)
-        return 0;
-    mouse_not_allowed = enable;
-    return 1;
-}
+int Mouse_Pointer_Not_Allow(int enable, void *win) { return set_flag(&mouse_not_allowed, enable); }
 
-int Mouse_Pointer_Support(int type, void *win)
-{
-    if (type != 0 && type != 1)
-        return 0;
-    own_mouse_status = type;
-    return 1;
-}
+int Mouse_Pointer_Support(int type, void *win) { return set_flag(&own_mouse_status, type); }
 
 int Get_Mouse_Support_Status(int pid)
 {
-    if (pid <= 0)
-        return -1;
-    return pid == getpid() ? own_status(own_mouse_status, mouse_status, mouse_not_allowed) : mouse_status;
+    return status_of(pid, own_mouse_status, mouse_status, mouse_not_allowed);
 }
 
-int Touch_Not_Allow(int type, void *win)
-{
-    if (type != 0 && type != 1)
-        return 0;
-    touch_not_allowed = type;
-    return 1;
-}
+int Touch_Not_Allow(int type, void *win) { return set_flag(&touch_not_allowed, type); }
 
-int Touch_Support(int type, void *win)
-{
-    if (type != 0 && type != 1)
-        return 0;
-    own_touch_status = type;
-    return 1;
-}
+int Touch_Support(int type, void *win) { return set_flag(&own_touch_status, type); }
 
 int Get_Touch_Support_Status(int pid)
 {
-    if (pid <= 0)
-        return -1;
-    return pid == getpid() ? own_status(own_touch_status, touch_status, touch_not_allowed) : touch_status;
+    return status_of(pid, own_touch_status, touch_status, touch_not_allowed);
 }
 
 /* A resource id is this process's window here: it answers with this process's own status. */
