@@ -32,10 +32,9 @@ namespace Tizen.TV
             try
             {
                 // The Cynara check is switched off only for the vconf read and switched back on
-                // right after it. Keep the read between these two calls.
+                // in the finally block below, whether or not the read throws.
                 PrivilegeUtil.Disable();
                 buffVconf = Tizen.TV.System.Vconf.GetString(vconfVersion);
-                PrivilegeUtil.Enable();
 
                 // Stored as the raw vconf string, which is not parsed here. A malformed value
                 // surfaces later as ArgumentException from TizenApiVersion, not from the type
@@ -51,6 +50,10 @@ namespace Tizen.TV
 
                 // Assign exception to TypeInitializationException
                 throw new TypeInitializationException("version", new Exception("Cannot get vconf string (" + vconfVersion + ")" + e.Message));
+            }
+            finally
+            {
+                PrivilegeUtil.Enable();
             }
         }
 

@@ -99,7 +99,6 @@ namespace Tizen.TV
                     PrivilegeUtil.Disable();
                     // The map resolves this enum entry to the vconf path "db/comss/countrycode".
                     ret = Tizen.TV.System.Vconf.GetString(configMap.GetKeyString(SmartHubConfigMap.VConfKeyString.INFOLINK_SERVER_TYPE));
-                    PrivilegeUtil.Enable();
                 }
                 catch (ArgumentNullException e)
                 {
@@ -112,6 +111,10 @@ namespace Tizen.TV
                 {
                     Log.Error(LogTag, "Config Map was not initialized : " + e.Message);
                     throw new Exception("Country Key NOT Initialized");
+                }
+                finally
+                {
+                    PrivilegeUtil.Enable();
                 }
 
                 return ret;
@@ -132,8 +135,14 @@ namespace Tizen.TV
                 // The raw integer is cast with no range check. 0, 1 and 2 map to Operating,
                 // Developement and Developing; any other value comes back as an undefined
                 // ServerType.
-                ret = system_info.GetInt(SystemInfoKeye.INFOLINK_SERVER_TYPE);
-                PrivilegeUtil.Enable();
+                try
+                {
+                    ret = system_info.GetInt(SystemInfoKeye.INFOLINK_SERVER_TYPE);
+                }
+                finally
+                {
+                    PrivilegeUtil.Enable();
+                }
                 ServerType retVal = (SmartHubConfig.ServerType)ret;
                 return retVal;
             }

@@ -135,9 +135,9 @@ namespace Tizen.TV
         /// <param name="targetVersion">VersionInfo instance</param>
         internal static bool IsCompatible(VersionInfo sourceVersion, VersionInfo targetVersion)
         {
-            // The result is true when target Major >= source Major and target Minor >= source
-            // Minor, provided that target Micro >= source Micro, or target Minor is strictly
-            // greater, or target Major is strictly greater. Source 3.0.2 against target 3.1.0 or
+            // The result is true when target Major is strictly greater, or target Major equals
+            // source Major and target Minor >= source Minor, provided that target Micro >= source
+            // Micro or target Minor is strictly greater. Source 3.1.2 against target 3.2.0 or
             // 4.0.1 gives true. Source 3.0.2 against target 3.0.1 gives false. All comparisons are
             // between uints, so equal versions give true.
             bool flag = false;
@@ -146,11 +146,11 @@ namespace Tizen.TV
             //targetVersion.X.X >= sourceVersion.X.X
             if (targetVersion.Major >= sourceVersion.Major)
             {
-                //targetVersion.Major.X >= sourceVersion.Major.X
-                if (targetVersion.Minor >= sourceVersion.Minor)
+                //targetVersion.Major.X >= sourceVersion.Major.X, or a higher Major
+                if (targetVersion.Minor >= sourceVersion.Minor || targetVersion.Major > sourceVersion.Major)
                 {
-                    // Reached only when Major and Minor both pass. A lower Micro is accepted only
-                    // through the strictly higher Minor or Major branches below.
+                    // Reached when Minor passes or Major is strictly higher. A lower Micro is
+                    // accepted only through the strictly higher Minor or Major branches below.
                     if (targetVersion.Micro >= sourceVersion.Micro)
                     {
                         Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
@@ -165,7 +165,7 @@ namespace Tizen.TV
                             Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
                             flag = true;
                         }
-                        else if ((targetVersion.Minor == sourceVersion.Minor) && (targetVersion.Major > sourceVersion.Major))
+                        else if (targetVersion.Major > sourceVersion.Major)
                         {
                             Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
                             flag = true;

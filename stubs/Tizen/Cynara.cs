@@ -34,6 +34,7 @@ namespace Tizen.TV.Security.Privilege
 
         private static readonly object sessionLock = new object();
         private static int sessions;
+        private static volatile bool checkActive = true;
 
         public static int CynaraInitialize(bool collectStatistics)
         {
@@ -54,6 +55,8 @@ namespace Tizen.TV.Security.Privilege
 
         public static int CynaraCheck(string client, string session, string user, string privilege)
         {
+            if (!checkActive)
+                return (int)CynaraRet.CYNARA_API_ACCESS_ALLOWED;
             string file = global::System.Environment.GetEnvironmentVariable("CYNARA_PRIVILEGES");
             if (string.IsNullOrEmpty(file) || !File.Exists(file))
                 return (int)CynaraRet.CYNARA_API_ACCESS_DENIED;
@@ -72,14 +75,16 @@ namespace Tizen.TV.Security.Privilege
             return getuid().ToString();
         }
 
-        // Vconf here checks no privilege of its own, so the stand-in has no check to switch off
-        // around a read: the privilege list stays the only authority.
+        // Switches the process's privilege checks off and on again: while they are off, every
+        // check is allowed.
         public static void DeactivateCynaraCheck()
         {
+            checkActive = false;
         }
 
         public static void ActivateCynaraCheck()
         {
+            checkActive = true;
         }
 
         [DllImport("libc")]

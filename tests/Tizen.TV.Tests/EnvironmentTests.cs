@@ -27,7 +27,7 @@ namespace TizenTvTests
             Assert.True(Env.IsCompatibleApiVersion(new VersionInfo(Env.TizenApiVersion)));
             Assert.True(VersionInfo.IsCompatible("3.0.2", "3.1.0"));
             Assert.False(VersionInfo.IsCompatible("3.0.2", "3.0.1"));
-            Assert.False(VersionInfo.IsCompatible("3.1.0", "4.0.1"));
+            Assert.True(VersionInfo.IsCompatible("3.1.2", "4.0.1"));
             Assert.False(VersionInfo.IsCompatible("5.0.0", "4.0.1"));
         }
 
@@ -41,6 +41,7 @@ namespace TizenTvTests
         [Fact]
         public void UnsetVersionKeyMakesEnvironmentUnusable()
         {
+            SmartHubConfig config = Env.SmartHubConfig;
             // The version is read once per process, so a fresh copy of the library is loaded.
             string settings = System.Environment.GetEnvironmentVariable("VCONF_DIR");
             System.Environment.SetEnvironmentVariable("VCONF_DIR", Path.GetTempPath() + Guid.NewGuid());
@@ -56,6 +57,32 @@ namespace TizenTvTests
             {
                 System.Environment.SetEnvironmentVariable("VCONF_DIR", settings);
             }
+            AssertProductInfoStillChecked(config);
+        }
+
+        [Fact]
+        public void FailedSettingsReadsKeepPrivilegeChecks()
+        {
+            SmartHubConfig config = Env.SmartHubConfig;
+            string settings = System.Environment.GetEnvironmentVariable("VCONF_DIR");
+            System.Environment.SetEnvironmentVariable("VCONF_DIR", Path.GetTempPath() + Guid.NewGuid());
+            try
+            {
+                Assert.Throws<Exception>(() => config.Country);
+                AssertProductInfoStillChecked(config);
+                Assert.ThrowsAny<IOException>(() => config.Server);
+                AssertProductInfoStillChecked(config);
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("VCONF_DIR", settings);
+            }
+        }
+
+        private static void AssertProductInfoStillChecked(SmartHubConfig config)
+        {
+            TestSettings.WithoutPrivilege("http://developer.quavilor.com/privilege/productinfo",
+                () => Assert.Throws<UnauthorizedAccessException>(() => new SmartHubConfig(config)));
         }
 
         [Fact]
