@@ -567,13 +567,12 @@ namespace Tizen.TV.Application.Window
                 // the catch.
                 if (virtualScreenId < 0) throw new ArgumentException("virtual screen Id cannot be less than zero");
 
-                // The native result is stored but not inspected. Once the id check passes, this
-                // method returns true regardless of what the native side reports.
+                // Once the id check passes, the native result decides: 1 is the only success.
                 ret = Interop.VirtualScreenLinker.SetVirtualScreenMoveResizeSyncOn(
                     virtualScreenId, dx, dy, dw, dh);
-                Log.Info(LogTag, String.Format("SetVirtualScreenMoveResizeSyncOn(vsId:{0}, dx:{1}, dy:{2}, dw:{3}, dh:{4}) => Ret: true",
-                    virtualScreenId, dx, dy, dw, dh));
-                return true;
+                Log.Info(LogTag, String.Format("SetVirtualScreenMoveResizeSyncOn(vsId:{0}, dx:{1}, dy:{2}, dw:{3}, dh:{4}) => Ret: {5}",
+                    virtualScreenId, dx, dy, dw, dh, ret));
+                return ret == 1 ? true : false;
             }
             catch (Exception e)
             {
@@ -595,11 +594,10 @@ namespace Tizen.TV.Application.Window
             {
                 if (virtualScreenId < 0) throw new ArgumentException("virtual screen Id cannot be less than zero");
 
-                // The native result is not inspected, so only a negative id or an exception yields
-                // false.
+                // A negative id, an exception or a native result other than 1 yields false.
                 ret = Interop.VirtualScreenLinker.SetVirtualScreenMoveResizeSyncOff(virtualScreenId);
-                Log.Info(LogTag, String.Format("SetVirtualScreenMoveResizeSyncOff(vsId:{0}) => Ret: true", virtualScreenId));
-                return true;
+                Log.Info(LogTag, String.Format("SetVirtualScreenMoveResizeSyncOff(vsId:{0}) => Ret: {1}", virtualScreenId, ret));
+                return ret == 1 ? true : false;
             }
             catch (Exception e)
             {
@@ -620,11 +618,10 @@ namespace Tizen.TV.Application.Window
             {
                 if (virtualScreenId < 0) throw new ArgumentException("virtual screen Id cannot be less than zero");
 
-                // The native result is not inspected, so only a negative id or an exception yields
-                // false.
+                // A negative id, an exception or a native result other than 1 yields false.
                 ret = Interop.VirtualScreenLinker.VirtualScreenScreenSaverOn(virtualScreenId);
-                Log.Info(LogTag, String.Format("VirtualScreenScreenSaverOn(vsId:{0}) => Ret: true", virtualScreenId));
-                return true;
+                Log.Info(LogTag, String.Format("VirtualScreenScreenSaverOn(vsId:{0}) => Ret: {1}", virtualScreenId, ret));
+                return ret == 1 ? true : false;
             }
             catch (Exception e)
             {
@@ -645,11 +642,10 @@ namespace Tizen.TV.Application.Window
             {
                 if (virtualScreenId < 0) throw new ArgumentException("virtual screen Id cannot be less than zero");
 
-                // The native result is not inspected, so only a negative id or an exception yields
-                // false.
+                // A negative id, an exception or a native result other than 1 yields false.
                 ret = Interop.VirtualScreenLinker.VirtualScreenScreenSaverOff(virtualScreenId);
-                Log.Info(LogTag, String.Format("VirtualScreenScreenSaverOff(vsId:{0}) => Ret: true", virtualScreenId));
-                return true;
+                Log.Info(LogTag, String.Format("VirtualScreenScreenSaverOff(vsId:{0}) => Ret: {1}", virtualScreenId, ret));
+                return ret == 1 ? true : false;
             }
             catch (Exception e)
             {

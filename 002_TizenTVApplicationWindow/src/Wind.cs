@@ -428,9 +428,8 @@ namespace Tizen.TV.Application.Window
         {
             try
             {
-                // The field is overwritten with cb before deletion and is not cleared afterwards.
-                // Registrations for other signals keep invoking cb.
-                cbSignalDone = cb;
+                // The managed callback field is left as it is, so registrations for other signals
+                // keep invoking the callback they were last given.
                 // Removal passes the shared native delegate, so this matches by signal and source
                 // rather than by the managed cb.
                 ret = Interop.Wind.DeleteWindEdjeSignalCallback(tzWind, signal, source, nativeCbSignalDone);

@@ -179,19 +179,14 @@ namespace Tizen.TV.Application.Window
         private void NativeHideDoneCallback(IntPtr user_data, uint pid)
         {
             Log.Info(LogTag, $"Internal NativeHideDoneCallback pid:{pid}");
-            // Entries are invoked first and removed afterwards. A callback that calls
-            // MonitorHideDone for the same pid during dispatch would modify the list while ForEach
-            // runs, which throws.
-            hideDoneDataList?.ForEach((HideDoneData item) =>
-            {
-                if (item.pid == pid)
-                {
-                    item.cb?.Invoke(item.data, pid);
-                }
-            });
-            // Monitoring is one-shot. Once a pid's hide-done has been delivered, its entries are
-            // dropped, and the caller must register again to observe it a second time.
+            // Monitoring is one-shot. A pid's entries are dropped before they are invoked, so a
+            // callback may call MonitorHideDone for the same pid to observe it a second time.
+            List<HideDoneData> doneDataList = hideDoneDataList?.FindAll((HideDoneData item) => item.pid == pid);
             hideDoneDataList?.RemoveAll((HideDoneData item) => item.pid == pid);
+            doneDataList?.ForEach((HideDoneData item) =>
+            {
+                item.cb?.Invoke(item.data, pid);
+            });
         }
     }
 }

@@ -451,13 +451,14 @@ namespace Tizen.TV.Application.Window
             {
                ret = Interop.Wintok.DestroyWintok(tzWintok);
                Log.Info(LogTag, "DestroyWintok Called Ret: " + ret.ToString());
-               // The handle and the singleton are cleared even when the native call returns
-               // nonzero, so after any destroy attempt Instance() builds a fresh Wintok with a new
-               // native object. Other references to this object keep a zero handle from here on.
+               // The handle, and the singleton when this is it, are cleared even when the native
+               // call returns nonzero, so after any destroy attempt of the singleton Instance()
+               // builds a fresh Wintok with a new native object. Other references to this object
+               // keep a zero handle from here on.
                tzWintok = IntPtr.Zero;
                // Clearing the static field here lets Instance() create a new window after a
-               // destroy; it runs outside wintoklock.
-               instance = null;
+               // destroy; it runs outside wintoklock. Destroying an object made with new leaves it.
+               if (instance == this) instance = null;
                return (ret == 0);
             }
             catch (Exception e)

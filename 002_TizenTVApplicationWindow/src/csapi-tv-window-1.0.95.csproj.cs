@@ -447,12 +447,12 @@ namespace Tizen.TV.Application.Window {
 				{
 					// Convert.ToUInt32 maps true to 1 and false to 0.
 					int ret = Interop.CursorMgrUtilExtension.SetMouseInfo(Convert.ToUInt32(value));
-					// Only -1 is treated as failure here. The cached flag on the next line is
-					// assigned whatever the native result was.
+					// Only -1 is treated as failure here. The cached flag keeps its old value then,
+					// so a later set to the same value calls native code again.
 					if (ret == -1){
 							Log.Debug(LogTag, "Failed to set EnableMouseInfo to value" +value);
 					}
-					isMouseInfoEnabled = value;
+					else isMouseInfoEnabled = value;
 				}
 			}
 		}
@@ -730,7 +730,6 @@ namespace Tizen.TV.Application.Window {
 		/// <since_tizen> 9 </since_tizen>
 		public Int32 SetTouchMouseSupportChangeCallback(CallbackState cbstate, TouchMouseSupportChangeDelegate touchMouseSupportChangeCallback) {
 			int ret = 0;
-			ret = Interop.CursorMgrUtilExtension.EnableTouchMouseSupportChangeCallback(nativeTouchMouseSupportChangeCallback);
 			// The enable path registers the wrapper and replaces all subscribers. The disable path
 			// unregisters and clears them. In both cases, ret ends up holding the result of this
 			// branch's call.

@@ -47,6 +47,7 @@ namespace TizenTvTests
             var events = new List<string>();
             CbVisibilityChange visibility = (data, state) => events.Add(data + ":" + state);
             CbSignalDone signal = (data, name) => events.Add(data + ":" + name);
+            CbSignalDone deleted = (data, name) => events.Add("deleted:" + name);
             Wind wind = Wind.Instance(WindType.Edje);
 
             Assert.True(wind.AddVisibilityChangeCallback(visibility, (IntPtr)7));
@@ -61,16 +62,18 @@ namespace TizenTvTests
             Assert.True(wind.SetFocusSkip(true) && wind.SetIgnoreRotTransform(true));
             Assert.True(wind.SetAutoShow(true, 5, WindAutoShowVisibilityOption.VisibilityOn));
             Assert.True(wind.ShowWind());
-            Assert.True(wind.AddWindEdjeSignalCallback("clicked", "button", signal, (IntPtr)8));
+            Assert.True(wind.AddWindEdjeSignalCallback("clicked", "button", deleted, (IntPtr)8));
+            Assert.True(wind.AddWindEdjeSignalCallback("focused", "button", signal, (IntPtr)9));
             Assert.True(wind.EmitWindEdjeSignal("clicked", "button"));
             Assert.True(wind.HideWind());
-            Assert.True(wind.DeleteWindEdjeSignalCallback("clicked", "button", signal));
+            Assert.True(wind.DeleteWindEdjeSignalCallback("clicked", "button", deleted));
             Assert.True(wind.EmitWindEdjeSignal("clicked", "button"));
+            Assert.True(wind.EmitWindEdjeSignal("focused", "button"));
             Assert.True(wind.DeleteVisibilityChangeCallback(visibility));
             Assert.True(wind.ShowWind());
             Assert.True(wind.DestroyWind());
 
-            Assert.Equal(new[] { "7:UnObscured", "8:clicked", "7:FullyObscured" }, events);
+            Assert.Equal(new[] { "7:UnObscured", "8:clicked", "7:FullyObscured", "9:focused" }, events);
             Assert.NotSame(wind, Wind.Instance(WindType.Img));
             Assert.True(Wind.Instance(WindType.Img).DestroyWind());
         }
@@ -106,12 +109,22 @@ namespace TizenTvTests
             Assert.True(util.GetDeskZoom(ref zoomX, ref zoomY, ref offsetX, ref offsetY));
             Assert.Equal((1.5, 2.0, 10, 20), (zoomX, zoomY, offsetX, offsetY));
 
-            Assert.True(util.MonitorHideDone(4321, (data, pid) => done.Add(data + ":" + pid), (IntPtr)3));
+            // The first hide-done's callback registers again for the next one.
+            HideDoneCB callback = null;
+            callback = (data, pid) =>
+            {
+                done.Add(data + ":" + pid);
+                if (done.Count == 1)
+                    util.MonitorHideDone(pid, callback, data);
+            };
+            Assert.True(util.MonitorHideDone(4321, callback, (IntPtr)3));
+            Assert.True(util.GetMonitorHideDoneStatus(4321));
+            Assert.Equal(1, vd_win_util_stub_hide_done(4321));
             Assert.True(util.GetMonitorHideDoneStatus(4321));
             Assert.Equal(1, vd_win_util_stub_hide_done(4321));
             Assert.False(util.GetMonitorHideDoneStatus(4321));
             Assert.Equal(0, vd_win_util_stub_hide_done(4321));
-            Assert.Equal(new[] { "3:4321" }, done);
+            Assert.Equal(new[] { "3:4321", "3:4321" }, done);
         }
 
         [Fact]
