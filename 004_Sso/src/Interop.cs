@@ -151,13 +151,15 @@ internal static partial class Interop
         public static extern int sso_get_account_number(ref int account_number);
 
         /// <summary>
-        /// The return is marshalled with the default bool rule, so any non-zero native value reads
-        /// as true.
+        /// The I1 return marshals a one-byte C bool; the default four-byte BOOL would read bytes
+        /// the native function never set.
         /// </summary>
         [DllImport(Libraries.SSOAPI, EntryPoint = "sso_check_enforce_login_condition")]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool sso_check_enforce_login_condition();
 
         [DllImport(Libraries.SSOAPI, EntryPoint = "sso_check_temporary_logout_condition")]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool sso_check_temporary_logout_condition();
 
         [DllImport(Libraries.SSOAPI, EntryPoint = "sso_switch_account_by_guid")]

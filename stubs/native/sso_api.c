@@ -5,6 +5,7 @@
  * partner mappings are kept per app and partner name. A login change raises the subscribed
  * callback and rewrites db/sso/login_status in $VCONF_DIR. Every callback gets back the user data
  * it was given, on the calling thread. The trigger sso_stub_logout logs out from outside the app. */
+#include <stdbool.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -172,12 +173,12 @@ int sso_get_account_number(int *number)
     return 0;
 }
 
-int sso_check_enforce_login_condition(void)
+bool sso_check_enforce_login_condition(void)
 {
     return current < 0;
 }
 
-int sso_check_temporary_logout_condition(void)
+bool sso_check_temporary_logout_condition(void)
 {
     return current < 0 && account_count > 0;
 }

@@ -59,8 +59,8 @@ namespace Tizen.TV.Service.Sso
         /// </summary>
         private static int s_requestId = 0;
         /// <summary>
-        /// Entries here are invoked and never removed, so a subscription callback can fire any
-        /// number of times.
+        /// Entries here are invoked and not removed, so a subscription callback can fire any
+        /// number of times until UnsubscribeLoginState clears them.
         /// </summary>
         private static Dictionary<int, Tuple<IntPtr, SubscribeLoginStateCallback>> s_SubscribeCallbackMaps =
             new Dictionary<int, Tuple<IntPtr, SubscribeLoginStateCallback>>();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Tizen.TV.Security.Privilege;
 using Tizen.TV.System;
 
@@ -510,6 +511,13 @@ namespace Tizen.TV.Service.Sso
 
             int ssoResult = Interop.SsoApi.sso_unsubscribe_login_state_change();
             Log.Info(Tag, "sso_unsubscribe_login_state_change is invoked");
+            if (ssoResult == 0)
+            {
+                lock (s_SubscribeCallbackMaps)
+                {
+                    s_SubscribeCallbackMaps.Clear();
+                }
+            }
 
             return ssoResult;
         }
@@ -1660,7 +1668,7 @@ namespace Tizen.TV.Service.Sso
                     {
                         Log.Info(Tag, "Invoke caller app's callback");
                         userData = s_SubscribeCallbackMaps[requestId].Item1;
-                        // No Remove here. UnsubscribeLoginState also leaves this map unchanged.
+                        // No Remove here. A successful UnsubscribeLoginState clears this map.
                         s_SubscribeCallbackMaps[requestId].Item2(userData, result, state, account, userIcon);
                     }
                 }
@@ -1776,6 +1784,7 @@ namespace Tizen.TV.Service.Sso
             /// Checks the result value and judges privilege status
             /// </summary>
             /// <param name="privilegeUrl">Privilege URL string to check</param>
+            [MethodImpl(MethodImplOptions.Synchronized)]
             public void Check(string privilegeUrl)
             {
                 // Cynara's allowed result code. Any other value, including errors, is treated as a
@@ -1783,7 +1792,8 @@ namespace Tizen.TV.Service.Sso
                 const int CynaraAccessAllowed = 2;
 
                 // Re-initializes after the Release that ends each successful check, so every check
-                // sets up its own cynara session.
+                // sets up its own cynara session. Checks run one at a time, so one thread's Release
+                // cannot end the session while another thread checks.
                 if (!OnInitialized)
                 {
                     Init();
