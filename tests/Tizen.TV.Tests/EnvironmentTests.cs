@@ -43,20 +43,14 @@ namespace TizenTvTests
         {
             SmartHubConfig config = Env.SmartHubConfig;
             // The version is read once per process, so a fresh copy of the library is loaded.
-            string settings = System.Environment.GetEnvironmentVariable("VCONF_DIR");
-            System.Environment.SetEnvironmentVariable("VCONF_DIR", Path.GetTempPath() + Guid.NewGuid());
-            try
+            TestSettings.WithoutSettings(() =>
             {
                 var context = new AssemblyLoadContext("unset-version", isCollectible: true);
                 Type environment = context.LoadFromAssemblyPath(typeof(Env).Assembly.Location).GetType("Tizen.TV.Environment");
                 var error = Assert.Throws<TargetInvocationException>(() => environment.GetProperty("TizenApiVersion").GetValue(null));
                 Assert.IsType<TypeInitializationException>(error.InnerException);
                 context.Unload();
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("VCONF_DIR", settings);
-            }
+            });
             AssertProductInfoStillChecked(config);
         }
 
@@ -64,19 +58,13 @@ namespace TizenTvTests
         public void FailedSettingsReadsKeepPrivilegeChecks()
         {
             SmartHubConfig config = Env.SmartHubConfig;
-            string settings = System.Environment.GetEnvironmentVariable("VCONF_DIR");
-            System.Environment.SetEnvironmentVariable("VCONF_DIR", Path.GetTempPath() + Guid.NewGuid());
-            try
+            TestSettings.WithoutSettings(() =>
             {
                 Assert.Throws<Exception>(() => config.Country);
                 AssertProductInfoStillChecked(config);
                 Assert.ThrowsAny<IOException>(() => config.Server);
                 AssertProductInfoStillChecked(config);
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("VCONF_DIR", settings);
-            }
+            });
         }
 
         private static void AssertProductInfoStillChecked(SmartHubConfig config)

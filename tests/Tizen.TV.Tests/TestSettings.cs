@@ -8,8 +8,8 @@ using Xunit;
 namespace TizenTvTests
 {
     /// <summary>
-    /// Helpers for the settings of the test process: a privilege list without one privilege, and
-    /// a wait for an event raised on another thread.
+    /// Helpers for the settings of the test process: a privilege list without one privilege, an
+    /// empty settings store, and a wait for an event raised on another thread.
     /// </summary>
     internal static class TestSettings
     {
@@ -30,6 +30,23 @@ namespace TizenTvTests
             {
                 Environment.SetEnvironmentVariable("CYNARA_PRIVILEGES", granted);
                 File.Delete(reduced);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action with the settings store pointed at an empty folder, then restores it.
+        /// </summary>
+        public static void WithoutSettings(Action action)
+        {
+            string settings = Environment.GetEnvironmentVariable("VCONF_DIR");
+            Environment.SetEnvironmentVariable("VCONF_DIR", Path.GetTempPath() + Guid.NewGuid());
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("VCONF_DIR", settings);
             }
         }
 
