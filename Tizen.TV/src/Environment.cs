@@ -27,19 +27,16 @@ namespace Tizen.TV
 
         private static void InitializeTizenApiVersion()
         {
-            string buffVconf = null;
-
             try
             {
                 // The Cynara check is switched off only for the vconf read and switched back on
                 // in the finally block below, whether or not the read throws.
                 PrivilegeUtil.Disable();
-                buffVconf = Tizen.TV.System.Vconf.GetString(vconfVersion);
 
                 // Stored as the raw vconf string, which is not parsed here. A malformed value
                 // surfaces later as ArgumentException from TizenApiVersion, not from the type
                 // initializer.
-                version = buffVconf;
+                version = Tizen.TV.System.Vconf.GetString(vconfVersion);
                 Log.Info(LogTag, "Current TizenAPIVersion is " + version);
             }
             catch (ArgumentNullException e)

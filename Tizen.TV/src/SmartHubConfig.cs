@@ -143,8 +143,7 @@ namespace Tizen.TV
                 {
                     PrivilegeUtil.Enable();
                 }
-                ServerType retVal = (SmartHubConfig.ServerType)ret;
-                return retVal;
+                return (ServerType)ret;
             }
         }
     }

@@ -140,7 +140,7 @@ namespace Tizen.TV
             // Micro or target Minor is strictly greater. Source 3.1.2 against target 3.2.0 or
             // 4.0.1 gives true. Source 3.0.2 against target 3.0.1 gives false. All comparisons are
             // between uints, so equal versions give true.
-            bool flag = false;
+            bool compatible = false;
             //The targetVersion should not be lower than sourceVersion
 
             //targetVersion.X.X >= sourceVersion.X.X
@@ -154,7 +154,7 @@ namespace Tizen.TV
                     if (targetVersion.Micro >= sourceVersion.Micro)
                     {
                         Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
-                        flag = true;
+                        compatible = true;
                     }
                     else
                     {
@@ -163,33 +163,33 @@ namespace Tizen.TV
                         if (targetVersion.Minor > sourceVersion.Minor)
                         {
                             Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
-                            flag = true;
+                            compatible = true;
                         }
                         else if (targetVersion.Major > sourceVersion.Major)
                         {
                             Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is compatible with currentAPIVersion:" + targetVersion.ToString());
-                            flag = true;
+                            compatible = true;
                         }
                         else
                         {
                             Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is not compatible with currentAPIVersion:" + targetVersion.ToString());
-                            flag = false;
+                            compatible = false;
                         }
                     }
                 }
                 else
                 {
                     Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is not compatible with currentAPIVersion:" + targetVersion.ToString());
-                    flag = false;
+                    compatible = false;
                 }
             }
             else
             {
                 Log.Info(LogTag, "requestedAPIVersion:" + sourceVersion.ToString() + " is not compatible with currentAPIVersion:" + targetVersion.ToString());
-                flag = false;
+                compatible = false;
             }
 
-            return flag;
+            return compatible;
         }
     }
 }
