@@ -463,10 +463,9 @@ namespace Tizen.TV.Service.Billing
         public bool ShowPurchaseHistory(string strHistoryApp, BillingRequestPurchaseHistoryType eHistoryDetail)
         {
             Log.Info(BillingCSPluginLogTag, "");
-            int temp = (int)eHistoryDetail;
             // The history detail is sent as the enum's number in string form. For example, a value
             // of 3 is sent as "3".
-            return OpenDeepLink(BillingDeeplinkType.PurchasesHistory, MakeshowPurchaseHistoryData(strHistoryApp, temp.ToString()));
+            return OpenDeepLink(BillingDeeplinkType.PurchasesHistory, MakeshowPurchaseHistoryData(strHistoryApp, ((int)eHistoryDetail).ToString()));
         }
 
         /// <summary>
@@ -497,7 +496,7 @@ namespace Tizen.TV.Service.Billing
                 // stream is read only after this finally block; reading it earlier could return
                 // incomplete JSON.
                 if (writer != null)
-                    ((IDisposable)writer).Dispose();
+                    writer.Dispose();
             }
             return Encoding.UTF8.GetString(stream.ToArray());
         }
@@ -519,7 +518,7 @@ namespace Tizen.TV.Service.Billing
             finally
             {
                 if (writer != null)
-                    ((IDisposable)writer).Dispose();
+                    writer.Dispose();
             }
             return Encoding.UTF8.GetString(stream.ToArray());
         }
@@ -545,7 +544,7 @@ namespace Tizen.TV.Service.Billing
             finally
             {
                 if (writer != null)
-                    ((IDisposable)writer).Dispose();
+                    writer.Dispose();
             }
             return Encoding.UTF8.GetString(stream.ToArray());
         }
@@ -575,7 +574,7 @@ namespace Tizen.TV.Service.Billing
             finally
             {
                 if (writer != null)
-                    ((IDisposable)writer).Dispose();
+                    writer.Dispose();
             }
             return Encoding.UTF8.GetString(stream.ToArray());
         }
@@ -605,7 +604,7 @@ namespace Tizen.TV.Service.Billing
             finally
             {
                 if (writer != null)
-                    ((IDisposable)writer).Dispose();
+                    writer.Dispose();
             }
             return Encoding.UTF8.GetString(stream.ToArray());
         }
@@ -635,7 +634,7 @@ namespace Tizen.TV.Service.Billing
             finally
             {
                 if (writer != null)
-                    ((IDisposable)writer).Dispose();
+                    writer.Dispose();
             }
             return Encoding.UTF8.GetString(stream.ToArray());
         }
@@ -651,14 +650,14 @@ namespace Tizen.TV.Service.Billing
             // Each call allocates a new normal GCHandle that is never freed, so this instance
             // stays alive once a request has been made, and every request adds one more handle.
             // The handle is the only way the static callback finds its instance again.
-            IntPtr userData = (IntPtr)GCHandle.ToIntPtr(GCHandle.Alloc(this));
+            IntPtr userData = GCHandle.ToIntPtr(GCHandle.Alloc(this));
             Interop.Billing.set_callback(PaymentCB, userData);
         }
 
         private void SetRequestAPICallback()
         {
             Log.Info(BillingCSPluginLogTag, "SetRequestAPICallback");
-            IntPtr userData = (IntPtr)GCHandle.ToIntPtr(GCHandle.Alloc(this));
+            IntPtr userData = GCHandle.ToIntPtr(GCHandle.Alloc(this));
             // All Open API requests share this one native callback. The instance that sent the
             // latest request is the one that receives the next reply.
             Interop.Billing.set_request_api_callback(RequestAPICB, userData);
@@ -667,7 +666,7 @@ namespace Tizen.TV.Service.Billing
         private void SetShowDeepLinkCallback()
         {
             Log.Info(BillingCSPluginLogTag, "");
-            IntPtr userData = (IntPtr)GCHandle.ToIntPtr(GCHandle.Alloc(this));
+            IntPtr userData = GCHandle.ToIntPtr(GCHandle.Alloc(this));
             Interop.Billing.set_callback(ShowDeepLinkCB, userData);
         }
 
