@@ -146,8 +146,7 @@ namespace Tizen.TV.Application.Window
         void NativeMessageCallback(string pdata, IntPtr data)
         {
             Log.Info(LogTag, "Internal VirtualScreenMessageCallback callback");
-            // The cast to IntPtr does nothing, because data is already an IntPtr.
-            messageCbList?.ForEach(cb => cb?.Invoke(pdata, (IntPtr)data));
+            messageCbList?.ForEach(cb => cb?.Invoke(pdata, data));
         }
 
         /// <summary>
@@ -167,7 +166,7 @@ namespace Tizen.TV.Application.Window
                 // As with the state callback, this registers the shared native delegate each time,
                 // and the latest data pointer wins.
                 ret = Interop.VirtualScreenLinker.SetVirtualScreenMessageCallback(
-                    this.nativeMessageCb, (IntPtr)data);
+                    this.nativeMessageCb, data);
                 Log.Info(LogTag, "SetVirtualScreenMessageCallback called Ret: " + ret.ToString());
                 return ret == 1 ? true : false;
             }
@@ -1419,7 +1418,7 @@ namespace Tizen.TV.Application.Window
                 if (geometryChangedCbList.Count == 0)
                 {
                     ret = Interop.VirtualScreenLinker.SetVirtualScreenGeometryChangedCallback(
-                        this.nativeGeometryChangedCb, (IntPtr)0);
+                        this.nativeGeometryChangedCb, IntPtr.Zero);
                     if (ret != 1)
                     {
                         Log.Info(LogTag, "Unable to register callback");
@@ -1464,7 +1463,7 @@ namespace Tizen.TV.Application.Window
                     // call is not checked.
                     if (ret && geometryChangedCbList.Count == 0)
                     {
-                        Interop.VirtualScreenLinker.SetVirtualScreenGeometryChangedCallback(null, (IntPtr)0);
+                        Interop.VirtualScreenLinker.SetVirtualScreenGeometryChangedCallback(null, IntPtr.Zero);
                     }
                 }
 
@@ -1586,7 +1585,7 @@ namespace Tizen.TV.Application.Window
                 if (fluxResizeCbList.Count == 0)
                 {
                     ret = Interop.VirtualScreenLinker.SetVirtualScreenFluxResizeCallback(
-                        this.nativeFluxResizeCb, (IntPtr)0);
+                        this.nativeFluxResizeCb, IntPtr.Zero);
                     if (ret != 1)
                     {
                         Log.Info(LogTag, "Unable to register callback");
@@ -1625,7 +1624,7 @@ namespace Tizen.TV.Application.Window
                     // Native unregistration happens only when the last handler leaves.
                     if (ret && fluxResizeCbList.Count == 0)
                     {
-                        Interop.VirtualScreenLinker.SetVirtualScreenFluxResizeCallback(null, (IntPtr)0);
+                        Interop.VirtualScreenLinker.SetVirtualScreenFluxResizeCallback(null, IntPtr.Zero);
                     }
                 }
 
@@ -1683,7 +1682,7 @@ namespace Tizen.TV.Application.Window
                 if (parentControllerGeometryChangedCbList.Count == 0)
                 {
                     ret = Interop.VirtualScreenLinker.SetParentControllerGeometryChangedCallback(
-                        this.nativeParentControllerGeometryChangedCb, (IntPtr)0);
+                        this.nativeParentControllerGeometryChangedCb, IntPtr.Zero);
                     if (ret != 1)
                     {
                         Log.Info(LogTag, "Unable to register callback");
@@ -1722,7 +1721,7 @@ namespace Tizen.TV.Application.Window
                     // Clear the native parent-controller callback once no handlers remain.
                     if (ret && parentControllerGeometryChangedCbList.Count == 0)
                     {
-                        Interop.VirtualScreenLinker.SetParentControllerGeometryChangedCallback(null, (IntPtr)0);
+                        Interop.VirtualScreenLinker.SetParentControllerGeometryChangedCallback(null, IntPtr.Zero);
                     }
                 }
 
